@@ -156,24 +156,24 @@ namespace files_4
         }
 
         [Theory]
-        [InlineData(">", "6", "5")]
-        [InlineData(">=", "5", "4")]
-        [InlineData("<", "4", "5")]
-        [InlineData("<=", "5", "6")]
-        [InlineData("=", "5", "6")]
-        [InlineData("!=", null, "6")]
-        public void Each_operator_keeps_what_meets_it(string charConstrain, string meets, string fails)
+        [InlineData(">", "6", "5", 6)]
+        [InlineData(">=", "5", "4", 5)]
+        [InlineData("<", "4", "5", 4)]
+        [InlineData("<=", "5", "6", 5)]
+        [InlineData("=", "5", "6", 5)]
+        [InlineData("!=", "5", "6", null)]
+        public void Each_operator_keeps_what_meets_it(string charConstrain, string first, string fails, object kept)
         {
             Coulmns column = column_of("int");
             column.setConstrain("5", charConstrain);
             List<string> shown = messages_of(() =>
             {
-                column.convert_add_Value(meets ?? "5");
+                column.convert_add_Value(first);
                 column.convert_add_Value(fails);
             });
 
-            Assert.Equal(new object[] { meets == null ? (object)null : int.Parse(meets), null }, column.Values.Cast<object>());
-            Assert.Equal(meets == null ? 2 : 1, shown.Count);
+            Assert.Equal(new object[] { kept, null }, column.Values.Cast<object>());
+            Assert.Equal(kept == null ? 2 : 1, shown.Count);
         }
 
         [Fact]
