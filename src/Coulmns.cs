@@ -82,11 +82,11 @@ namespace files_4
             set_dataType(dataTypeName);
             try
             {
-                // Any column with a rule parses the text as an int whatever its type, so "3.5"
-                // fails conversion even on a double column.
-                if (HadConstrain)
+                // A rule is checked on the number read for the column's type; a string column
+                // keeps its text as it is.
+                if (HadConstrain && dataTypeName != "string")
                 {
-                    int num = Convert.ToInt32(texttag);
+                    dynamic num = dataTypeName == "int" ? (dynamic)Convert.ToInt32(texttag) : Convert.ToDouble(texttag);
                     if (achieve_Constrain(num))
                     {
                         Values.Add(num);
@@ -176,7 +176,7 @@ namespace files_4
         /// Compares num with the bound using the stored operator; for example with "&gt;=" and
         /// bound 10, 10 passes and 9 fails.
         /// </summary>
-        private bool achieve_Constrain(int num)
+        private bool achieve_Constrain(double num)
         {
             if (!HadConstrain)
             {

@@ -177,13 +177,22 @@ namespace files_4
         }
 
         [Fact]
-        public void Rule_on_a_double_column_reads_the_text_as_an_int()
+        public void Rule_on_a_double_or_string_column_keeps_values_of_its_type()
         {
-            Coulmns column = column_of("double");
-            column.setConstrain("1", ">");
-            Assert.Empty(messages_of(() => column.convert_add_Value("3.5")));
-            Assert.Empty(column.Values);
-            Assert.False(column.valid_type);
+            Coulmns doubles = column_of("double");
+            doubles.setConstrain("1", ">");
+            Assert.Equal(new[] { "your data not achive the constrain" }, messages_of(() =>
+            {
+                doubles.convert_add_Value("3.5");
+                doubles.convert_add_Value("0.5");
+            }));
+            Assert.Equal(new object[] { 3.5, null }, doubles.Values.Cast<object>());
+            Assert.True(doubles.valid_type);
+
+            Coulmns strings = column_of("string");
+            strings.setConstrain("1", ">");
+            Assert.Empty(messages_of(() => strings.convert_add_Value("pen")));
+            Assert.Equal(new object[] { "pen" }, strings.Values.Cast<object>());
         }
     }
 }
