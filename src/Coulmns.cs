@@ -142,15 +142,15 @@ namespace files_4
         }
 
         /// <summary>
-        /// HadConstrain is set before parsing, so a bad number still leaves a rule switched on with
-        /// the previous (or zero) bound.
+        /// HadConstrain is set only once the number parses, so a bad number turns no rule on and
+        /// leaves an earlier rule as it was.
         /// </summary>
         public void setConstrain(string numberTxt, string charConstrain)
         {
             try
             {
-                HadConstrain = true;
                 numOfConstrain = Convert.ToInt32(numberTxt);
+                HadConstrain = true;
 
 
                 if (charConstrain != "")

@@ -135,7 +135,7 @@ namespace files_4
         {
             Coulmns column = column_of("int");
             Assert.Equal(new[] { "sorry your counstrains number is invalid" }, messages_of(() => column.setConstrain("ten", ">")));
-            Assert.True(column.HadConstrain);
+            Assert.False(column.HadConstrain);
             Assert.Null(column.CharOfConstrain);
 
             column.setConstrain("3", "<");
