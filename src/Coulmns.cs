@@ -106,26 +106,21 @@ namespace files_4
                     {
 
                         case "int":
-                            dynamic intvalue = Convert.ToInt32(texttag);
-                            Values.Add(intvalue);
+                            Values.Add(Convert.ToInt32(texttag));
                             break;
 
                         case "string":
-                            dynamic str = texttag;
-                            Values.Add(str);
+                            Values.Add(texttag);
                             break;
 
                         case "float":
-                            dynamic doubleValue = Convert.ToDouble(texttag);
-                            Values.Add(doubleValue);
+                            Values.Add(Convert.ToDouble(texttag));
                             break;
                         case "double":
-                            dynamic doubleValue1 = Convert.ToDouble(texttag);
-                            Values.Add(doubleValue1);
+                            Values.Add(Convert.ToDouble(texttag));
                             break;
                         default:
-                            dynamic v = texttag;
-                            Values.Add(v);
+                            Values.Add(texttag);
                             break;
                     }
 
