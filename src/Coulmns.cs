@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.CodeDom.Compiler;
-using System.Xml.Serialization;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
-using System.Diagnostics.Eventing.Reader;
-using System.Runtime.CompilerServices;
 
 namespace files_4
 {
