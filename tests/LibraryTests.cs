@@ -8,10 +8,10 @@ using Xunit;
 namespace files_4
 {
     /// <summary>
-    /// One test for each job in jobs.md, then the rules and error paths they rest on. All tests
-    /// stay in this one class so that no two message boxes are open at once.
+    /// One test for each use of the library, then the rules and error paths they rest on. All
+    /// tests stay in this one class so that no two message boxes are open at once.
     /// </summary>
-    public class JobsTests
+    public class LibraryTests
     {
         /// <summary>
         /// Builds a database holding table "items" holding one column "price" of this type, and
